@@ -17,7 +17,7 @@ namespace Plugin.Extension.Tests
         }
 
         [Fact]
-        public void Emit_RoutesByLevel_PassingExceptionOnlyForError()
+        public void Emit_RoutesByLevel_PassingExceptionOnlyForErrorAndFatal()
         {
             var exception = new InvalidOperationException("boom");
 
@@ -32,7 +32,7 @@ namespace Plugin.Extension.Tests
                 log.Verbose(exception, "v");
             });
 
-            var expected = new[] { "ERROR e1 " + exception, "ERROR e2", "INFO i", "WARN w", "WARN f", "WARN d", "WARN v", "" };
+            var expected = new[] { "ERROR e1 " + exception, "ERROR e2", "INFO i", "WARN w", "ERROR f " + exception, "WARN d", "WARN v", "" };
             Assert.Equal(string.Join(Environment.NewLine, expected), output);
         }
 
